@@ -206,9 +206,8 @@ public class UIManager : MonoBehaviour
         if (Fader != null)
         {
             Fader.gameObject.SetActive(true);
-            // Fades toward transparent black. The state argument is ignored, so this always fades
-            // the overlay out.
-            StartCoroutine(MMFade.FadeImage(Fader, duration, new Color(0f,0f,0f,0f)));
+            // Fades to opaque black when state is true, and to transparent black when it is false.
+            StartCoroutine(MMFade.FadeImage(Fader, duration, new Color(0f,0f,0f,state ? 1f : 0f)));
         }
 
      }

@@ -13,9 +13,9 @@ public class ZombieBomber : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Records the starting x scale as a positive size. A negative x scale in the prefab would
-        // make later flips inverted.
-        innerScale=transform.localScale.x;
+        // Records the starting x scale as a positive size, so a negative x scale in the prefab
+        // still flips the right way and stands upright.
+        innerScale=Mathf.Abs(transform.localScale.x);
         _timer = 0;
         // Uses the _direction field (1 or -1) to pick the idle facing.
         StartFace();
