@@ -19,7 +19,7 @@ public class UIManager : MonoBehaviour
     public Text coinText;
     public Text levelText;
 
-    private Animator _animatior;
+    private Animator _animator;
     public Image Fader;
     public Text tutorialText;
 
@@ -31,7 +31,7 @@ public class UIManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        _animatior = GetComponent<Animator>();
+        _animator = GetComponent<Animator>();
         // An item flag of 1 shows its icon. SaveCoin resets these flags to 0, so bought items last
         // for one level only.
         int _item = PlayerPrefs.GetInt("Item_1");
@@ -63,13 +63,13 @@ public class UIManager : MonoBehaviour
     IEnumerator IEShowGameOver()
     {
         yield return new WaitForSeconds(1f);
-        _animatior.SetBool("GameOver", true);
+        _animator.SetBool("GameOver", true);
         SaveCoin();
     }
 
     public void ShowLevelClear()
     {
-        _animatior.SetBool("LevelClear", true);
+        _animator.SetBool("LevelClear", true);
         int _level = PlayerPrefs.GetInt("CurrentLevel");
         // Unlocks the next level by setting the Level(n+1) key; with CurrentLevel 3 this sets
         // Level4 to 1.
@@ -85,7 +85,7 @@ public class UIManager : MonoBehaviour
     {
         // The same unlock as ShowLevelClear, only after a five-second delay.
         yield return new WaitForSeconds(5f);
-        _animatior.SetBool("LevelClear", true);
+        _animator.SetBool("LevelClear", true);
         int currentLevel = PlayerPrefs.GetInt("CurrentLevel");
         PlayerPrefs.SetInt("Level" + (currentLevel + 1), 1);
         SaveCoin();
@@ -94,14 +94,14 @@ public class UIManager : MonoBehaviour
     public void ShowPauseGame()
     {
         AudioManager.Instance.PlayClick();
-        _animatior.SetBool("Pause", true);
+        _animator.SetBool("Pause", true);
     }
 
     public void Resume()
     {
         AudioManager.Instance.PlayClick();
         ResumeTimer();
-        _animatior.SetBool("Pause", false);
+        _animator.SetBool("Pause", false);
     }
 
     public void Restart()
