@@ -52,13 +52,13 @@ public class ZombieBomber : MonoBehaviour
     {
         bool _havePlayer = false;
         // 射线检测
-        Vector2 HoleDetectionRaycastOrigin = new Vector2(transform.position.x, transform.position.y + transform.localScale.y / 2);
+        Vector2 playerDetectionRaycastOrigin = new Vector2(transform.position.x, transform.position.y + transform.localScale.y / 2);
         // MMDebug lets you draw lines and rays, as well as raycast and return whether they hit something or not.
 
-        RaycastHit2D hitRight = MoreMountains.Tools.MMDebug.RayCast(HoleDetectionRaycastOrigin, Vector2.right * _direction, lenghtCheck, 1 << LayerMask.NameToLayer("Player"), Color.yellow, true);
+        RaycastHit2D hitRight = MoreMountains.Tools.MMDebug.RayCast(playerDetectionRaycastOrigin, Vector2.right * _direction, lenghtCheck, 1 << LayerMask.NameToLayer("Player"), Color.yellow, true);
         // Casting both ways means the player is seen on either side, whatever the value of
         // _direction.
-        RaycastHit2D hitLeft = MoreMountains.Tools.MMDebug.RayCast(HoleDetectionRaycastOrigin, -Vector2.right * _direction, lenghtCheck, 1 << LayerMask.NameToLayer("Player"), Color.yellow, true);
+        RaycastHit2D hitLeft = MoreMountains.Tools.MMDebug.RayCast(playerDetectionRaycastOrigin, -Vector2.right * _direction, lenghtCheck, 1 << LayerMask.NameToLayer("Player"), Color.yellow, true);
         if (hitRight || hitLeft)
         {
             _havePlayer = true;
