@@ -14,7 +14,7 @@ public class ZombieBullet : Bullet
                 col.GetComponent<PlayerHealth>().TakeDamage(1);
             }
             
-            GameObject g = Instantiate(strikeEffect, transform.position, transform.rotation);
+            Instantiate(strikeEffect, transform.position, transform.rotation);
             Destroy(this.gameObject);
         }
     }
