@@ -34,10 +34,10 @@ public class UIManager : MonoBehaviour
         _animator = GetComponent<Animator>();
         // An item flag of 1 shows its icon. SaveCoin resets these flags to 0, so bought items last
         // for one level only.
-        int _item = PlayerPrefs.GetInt("Item_1");
+        int _item1 = PlayerPrefs.GetInt("Item_1");
         int _item2 = PlayerPrefs.GetInt("Item_2");
         
-        if(_item == 1)
+        if(_item1 == 1)
         {
             shoes.SetActive(true);
         }
